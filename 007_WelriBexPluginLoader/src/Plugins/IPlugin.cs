@@ -1,0 +1,7 @@
+namespace WelriBex.PluginLoader.Plugins
+{
+    public interface IPlugin
+    {
+        string PluginAction();
+    }
+}
