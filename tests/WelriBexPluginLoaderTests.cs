@@ -13,9 +13,6 @@ namespace PluginLoaders.Tests
     /// </summary>
     public class WelriBexPluginLoaderTests : WorkingFolderTest
     {
-        private static readonly string[] AllPlugins =
-            { "Default 1.0.0.0", "Movie 1.0.0.0", "Music 1.0.0.0", "Sports 1.1.0.0" };
-
         private static string[] Listed(PluginManager pluginManager)
         {
             return pluginManager.LoadedIPlugins

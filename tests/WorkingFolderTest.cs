@@ -14,6 +14,12 @@ namespace PluginLoaders.Tests
     /// </summary>
     public abstract class WorkingFolderTest : IDisposable
     {
+        /// <summary>
+        /// What both loaders list, by name and version, with their ExternalPlugins in Plugins/.
+        /// </summary>
+        protected static readonly string[] AllPlugins =
+            { "Default 1.0.0.0", "Movie 1.0.0.0", "Music 1.0.0.0", "Sports 1.1.0.0" };
+
         private readonly string _previousDirectory = Environment.CurrentDirectory;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
