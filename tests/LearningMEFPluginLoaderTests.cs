@@ -39,6 +39,9 @@ namespace PluginLoaders.Tests
         {
             UseFolder("LearningMEF.PluginLoader", null, null);
             var pluginManager = new PluginManager();
+            // Refresh before Load has no container yet: the default logs.
+            pluginManager.RefreshExternalPlugins();
+            Assert.IsType<DefaultLogger>(pluginManager.Logger);
             pluginManager.ComposePlugins();
             var loaded = pluginManager.LoadedIPlugins;
             Assert.Equal(new[] { "Default 1.0.0.0" }, Listed(pluginManager));

@@ -38,6 +38,9 @@ namespace PluginLoaders.Tests
         {
             UseFolder("WelriBex.PluginLoader", null, null);
             var pluginManager = new PluginManager();
+            // Refresh before Load, as the window allows, has no container yet: the default logs.
+            pluginManager.RefreshExternalPlugins();
+            Assert.IsType<DefaultLogger>(pluginManager.Logger);
             pluginManager.ComposePlugins();
             var loaded = pluginManager.LoadedIPlugins;
             Assert.Equal(new[] { "Default 1.0.0.0" }, Listed(pluginManager));

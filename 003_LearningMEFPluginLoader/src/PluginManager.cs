@@ -9,8 +9,8 @@ using LearningMEF.PluginLoader.Plugins;
 namespace LearningMEF.PluginLoader
 {
     /// <summary>
-    /// Discovers IPlugin exports in the working folder and its Plugins subfolder; ComposePlugins
-    /// must run before Logger or RefreshExternalPlugins is used.
+    /// Discovers IPlugin exports in the working folder and its Plugins subfolder; until
+    /// ComposePlugins has run, Logger gives the DefaultLogger.
     /// </summary>
     public class PluginManager
     {
@@ -43,7 +43,8 @@ namespace LearningMEF.PluginLoader
             // field above.
             batch.AddPart(this);
 
-            // Create the CompositionContainer for the catalog.
+            // Create the CompositionContainer for the catalog, disposing the one an earlier call made.
+            _compositionContainer?.Dispose();
             _aggregateCatalog = new AggregateCatalog();
             // Both directory catalogs must exist here, so the constructor has to have built them
             // first.
@@ -89,9 +90,9 @@ namespace LearningMEF.PluginLoader
             
                 get
                 {
-                    // Reads the container, so this throws if ComposePlugins has not run yet.
+                    // There is no container to read until ComposePlugins has run.
                     var logger = 
-                        _compositionContainer.GetExportedValueOrDefault<Logger>();
+                        _compositionContainer?.GetExportedValueOrDefault<Logger>();
 
                     // When no Logger export is found, a DefaultLogger writing to debug output
                     // stands in.

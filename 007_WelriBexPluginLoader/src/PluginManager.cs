@@ -15,8 +15,8 @@ namespace WelriBex.PluginLoader
         [ImportMany(typeof(IPlugin), AllowRecomposition = true)]
         private List<Lazy<IPlugin, IPluginMetadata>> _loadedIPlugins = new List<Lazy<IPlugin, IPluginMetadata>>();
         /// <summary>
-        /// The catalogs exist after construction, but the container does not; Logger throws until
-        /// ComposePlugins has run.
+        /// The catalogs exist after construction, but the container does not; Logger gives the
+        /// DefaultLogger until ComposePlugins has run.
         /// </summary>
         public PluginManager()
         {
@@ -28,7 +28,9 @@ namespace WelriBex.PluginLoader
             // Adding this instance to the batch lets the container fill the ImportMany list on
             // this object.
             compositionBatch.AddPart(this);
-            // Each call builds a new catalog and container, replacing the earlier ones.
+            // Each call builds a new catalog and container, replacing the earlier ones; the earlier
+            // container is disposed.
+            _compositionContainer?.Dispose();
             _aggregateCatalog = new AggregateCatalog();
             _aggregateCatalog.Catalogs.Add(_runtimeDirectoryCatalog);
             _aggregateCatalog.Catalogs.Add(_pluginDirectoryCatalog);
@@ -61,8 +63,8 @@ namespace WelriBex.PluginLoader
             get
             {
                 // GetExportedValueOrDefault returns null when nothing exports a Logger, and throws
-                // when more than one does.
-                var logger = _compositionContainer.GetExportedValueOrDefault<Logger>();
+                // when more than one does; before ComposePlugins there is no container to ask.
+                var logger = _compositionContainer?.GetExportedValueOrDefault<Logger>();
                 if (logger != null)
                 {
                     return logger;
