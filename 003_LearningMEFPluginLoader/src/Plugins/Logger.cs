@@ -58,7 +58,7 @@ namespace LearningMEF.PluginLoader.Plugins
         public DefaultLogger()
         {
             LogDebug = LogAsDebug;
-            LogMessage = LogAaMessage;
+            LogMessage = LogAsMessage;
             LogException = LogAsException;
         }
 
@@ -69,7 +69,7 @@ namespace LearningMEF.PluginLoader.Plugins
                 string.Format("Default Logger (debug): {0}", something));
         }
 
-        public void LogAaMessage(string something)
+        public void LogAsMessage(string something)
         {
             System.Diagnostics.Debug.WriteLine(
                 string.Format("Default Logger (msg): {0}", something));

@@ -42,14 +42,14 @@ namespace WelriBex.PluginLoader.Plugins
         public DefaultLogger()
         {
             LogDebug = LogAsDebug;
-            LogMessage = LogAaMessage;
+            LogMessage = LogAsMessage;
             LogException = LogAsException;
         }
         public void LogAsDebug(string something)
         {
             Console.WriteLine(string.Format("Default Logger (debug): {0}", something));
         }
-        public void LogAaMessage(string something)
+        public void LogAsMessage(string something)
         {
             Console.WriteLine(string.Format("Default Logger (msg): {0}", something));
         }
