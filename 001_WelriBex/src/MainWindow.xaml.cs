@@ -81,8 +81,7 @@ namespace WelriBex
             var listBoxItem = (ListBoxItem) this.LoadPluginsListBox.SelectedItem;
             // Value creates the plugin instance on first access, so plugin construction errors
             // surface here, not at load time.
-            var result = listBoxItem.Plugin.Value.PluginAction();
-            this.PluginResultTextBox.Text = result;
+            this.PluginResultTextBox.Text = listBoxItem.Plugin.Value.PluginAction();
         }
     }
 }

@@ -47,8 +47,7 @@ namespace WelriBex.PluginLoader
         {
             // Both paths come from the current working directory, which need not be the folder
             // holding the executable.
-            var currentPath = Environment.CurrentDirectory;
-            _runtimeDirectoryCatalog = new DirectoryCatalog(currentPath);
+            _runtimeDirectoryCatalog = new DirectoryCatalog(Environment.CurrentDirectory);
             var pluginPath = Path.Combine(Environment.CurrentDirectory, "Plugins");
             // The folder is created first because a directory catalog needs an existing path.
             Directory.CreateDirectory(pluginPath);
